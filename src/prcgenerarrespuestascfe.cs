@@ -25,6 +25,12 @@ namespace GeneXus.Programs
          context.SetDefaultTheme("Classic");
       }
 
+      public static int Main( string[] args )
+      {
+         new prcgenerarrespuestascfe().execute( (long)(NumberUtil.Val( args[0], "."))) ;
+         return 0 ;
+      }
+
       public prcgenerarrespuestascfe( IGxContext context )
       {
          this.context = context;

@@ -1,0 +1,32 @@
+using System;
+using System.Globalization;
+using GeneXus.Application;
+using GeneXus.Procedure;
+namespace GeneXus.Programs
+{
+   /// <summary>
+   /// The date as yyyy-MM-dd.
+   /// </summary>
+   public class prcfechaastring : GXProcedure
+   {
+      public prcfechaastring( IGxContext context )
+      {
+         this.context = context;
+         IsMain = false;
+      }
+
+      public void execute( DateTime aP0_Fecha ,
+                           out string aP1_Texto )
+      {
+         initialize();
+         aP1_Texto = aP0_Fecha.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+         exitApplication();
+      }
+
+      public override void initialize( )
+      {
+      }
+
+   }
+
+}
