@@ -82,13 +82,13 @@ namespace GeneXus.Programs
 
       private void executePrivate( )
       {
-         new prcdebugfile(context ).execute( AV38Pgmname,  StringUtil.Str( (decimal)(AV18empresaID), 18, 0));
+         new prcdebugfile(context ).execute( AV38Pgmname,  StringUtil.Str( AV18empresaID, 18, 0));
          GXt_int1 = AV19RutReceptor;
          // GXt_int1 is a temporary for the out parameter. If the company has no RUT, P002N2 finds
          // no envelopes.
          new prcgetruc(context ).execute(  AV18empresaID, out  GXt_int1) ;
          AV19RutReceptor = GXt_int1;
-         new prcdebugfile(context ).execute( AV38Pgmname,  StringUtil.Str( (decimal)(AV19RutReceptor), 12, 0));
+         new prcdebugfile(context ).execute( AV38Pgmname,  StringUtil.Str( AV19RutReceptor, 12, 0));
          /* Using cursor P002N2 */
          pr_default.execute(0, new Object[] {AV18empresaID, AV19RutReceptor});
          // Status 101 means no more rows.
@@ -121,7 +121,7 @@ namespace GeneXus.Programs
             A245SobreEEACKCFE = P002N2_A245SobreEEACKCFE[0];
             n245SobreEEACKCFE = P002N2_n245SobreEEACKCFE[0];
             new prcdebugfile(context ).execute( AV38Pgmname, "Encontro sobre aceptado");
-            new prcdebugfile(context ).execute( AV38Pgmname,  StringUtil.Str( (decimal)(A236SobreEEId), 10, 0));
+            new prcdebugfile(context ).execute( AV38Pgmname,  StringUtil.Str( A236SobreEEId, 10, 0));
             AV8SobreEEID = A236SobreEEId;
             // This is reset for each envelope so that a pending invoice in one envelope does not
             // block the next.
@@ -135,7 +135,7 @@ namespace GeneXus.Programs
                A3FECabId = P002N3_A3FECabId[0];
                A2FEFechaAlta = P002N3_A2FEFechaAlta[0];
                new prcdebugfile(context ).execute( AV38Pgmname, "Existen facturas pendientes");
-               new prcdebugfile(context ).execute( AV38Pgmname,  StringUtil.Str( (decimal)(A3FECabId), 15, 0));
+               new prcdebugfile(context ).execute( AV38Pgmname,  StringUtil.Str( A3FECabId, 15, 0));
                AV9FacturasSinRespuesta = true;
                // One unconfirmed invoice is enough to hold the envelope back, and P002N3 is TOP 1
                // anyway.
@@ -390,7 +390,7 @@ namespace GeneXus.Programs
          P002N2_n245SobreEEACKCFE = new bool[] {false} ;
          A241SobreEEEstado = "";
          A308SobreeEENomArch = "";
-         A238SobreEEFechaHora = (DateTime)(DateTime.MinValue);
+         A238SobreEEFechaHora = DateTime.MinValue;
          A249SobreEEEnvioError = "";
          A245SobreEEACKCFE = "";
          P002N3_A1EmpresaId = new long[1] ;
@@ -400,7 +400,7 @@ namespace GeneXus.Programs
          P002N3_n384FERespuestaConfirmada = new bool[] {false} ;
          P002N3_A3FECabId = new long[1] ;
          P002N3_A2FEFechaAlta = new DateTime[] {DateTime.MinValue} ;
-         A2FEFechaAlta = (DateTime)(DateTime.MinValue);
+         A2FEFechaAlta = DateTime.MinValue;
          AV10ackcfe = new SdtACKCFE(context);
          P002N4_A1EmpresaId = new long[1] ;
          P002N4_A236SobreEEId = new long[1] ;
@@ -421,14 +421,14 @@ namespace GeneXus.Programs
          P002N4_n102FECabTmstFirma = new bool[] {false} ;
          A232FEEstadoEntreEmpresas = "";
          A5FEIDDocSerie = "";
-         A7FEIDDocFchEmis = (DateTime)(DateTime.MinValue);
-         A102FECabTmstFirma = (DateTime)(DateTime.MinValue);
-         AV13FechaHoraActual = (DateTime)(DateTime.MinValue);
+         A7FEIDDocFchEmis = DateTime.MinValue;
+         A102FECabTmstFirma = DateTime.MinValue;
+         AV13FechaHoraActual = DateTime.MinValue;
          AV14ACKCFE_DET = new SdtACKCFE_Det(context);
          AV35ParametroValor = "";
-         AV34now = (DateTime)(DateTime.MinValue);
+         AV34now = DateTime.MinValue;
          Gx_date = DateTime.MinValue;
-         GXt_dtime3 = (DateTime)(DateTime.MinValue);
+         GXt_dtime3 = DateTime.MinValue;
          P002N5_A1EmpresaId = new long[1] ;
          P002N5_A2FEFechaAlta = new DateTime[] {DateTime.MinValue} ;
          P002N5_A3FECabId = new long[1] ;

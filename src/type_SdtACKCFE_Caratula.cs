@@ -25,15 +25,15 @@ namespace GeneXus.Programs
          oWriter.WriteStartElement(sName, sNameSpace);
          oWriter.WriteElementString("RUCReceptor", sNameSpace, gxTv_SdtACKCFE_Caratula_Rucreceptor);
          oWriter.WriteElementString("RUCEmisor", sNameSpace, gxTv_SdtACKCFE_Caratula_Rucemisor);
-         oWriter.WriteElementString("IDRespuesta", sNameSpace, StringUtil.Trim( StringUtil.Str( (decimal)(gxTv_SdtACKCFE_Caratula_Idrespuesta), 18, 0)));
+         oWriter.WriteElementString("IDRespuesta", sNameSpace, StringUtil.Trim( StringUtil.Str( gxTv_SdtACKCFE_Caratula_Idrespuesta, 18, 0)));
          oWriter.WriteElementString("NomArch", sNameSpace, gxTv_SdtACKCFE_Caratula_Nomarch);
          oWriter.WriteElementString("FecHRecibido", sNameSpace, gxTv_SdtACKCFE_Caratula_Fechrecibido);
-         oWriter.WriteElementString("IDEmisor", sNameSpace, StringUtil.Trim( StringUtil.Str( (decimal)(gxTv_SdtACKCFE_Caratula_Idemisor), 18, 0)));
-         oWriter.WriteElementString("IDReceptor", sNameSpace, StringUtil.Trim( StringUtil.Str( (decimal)(gxTv_SdtACKCFE_Caratula_Idreceptor), 18, 0)));
-         oWriter.WriteElementString("CantenSobre", sNameSpace, StringUtil.Trim( StringUtil.Str( (decimal)(gxTv_SdtACKCFE_Caratula_Cantensobre), 4, 0)));
-         oWriter.WriteElementString("CantResponden", sNameSpace, StringUtil.Trim( StringUtil.Str( (decimal)(gxTv_SdtACKCFE_Caratula_Cantresponden), 4, 0)));
-         oWriter.WriteElementString("CantCFEAceptados", sNameSpace, StringUtil.Trim( StringUtil.Str( (decimal)(gxTv_SdtACKCFE_Caratula_Cantcfeaceptados), 4, 0)));
-         oWriter.WriteElementString("CantCFERechazados", sNameSpace, StringUtil.Trim( StringUtil.Str( (decimal)(gxTv_SdtACKCFE_Caratula_Cantcferechazados), 4, 0)));
+         oWriter.WriteElementString("IDEmisor", sNameSpace, StringUtil.Trim( StringUtil.Str( gxTv_SdtACKCFE_Caratula_Idemisor, 18, 0)));
+         oWriter.WriteElementString("IDReceptor", sNameSpace, StringUtil.Trim( StringUtil.Str( gxTv_SdtACKCFE_Caratula_Idreceptor, 18, 0)));
+         oWriter.WriteElementString("CantenSobre", sNameSpace, StringUtil.Trim( StringUtil.Str( gxTv_SdtACKCFE_Caratula_Cantensobre, 4, 0)));
+         oWriter.WriteElementString("CantResponden", sNameSpace, StringUtil.Trim( StringUtil.Str( gxTv_SdtACKCFE_Caratula_Cantresponden, 4, 0)));
+         oWriter.WriteElementString("CantCFEAceptados", sNameSpace, StringUtil.Trim( StringUtil.Str( gxTv_SdtACKCFE_Caratula_Cantcfeaceptados, 4, 0)));
+         oWriter.WriteElementString("CantCFERechazados", sNameSpace, StringUtil.Trim( StringUtil.Str( gxTv_SdtACKCFE_Caratula_Cantcferechazados, 4, 0)));
          oWriter.WriteElementString("Tmst", sNameSpace, gxTv_SdtACKCFE_Caratula_Tmst);
          oWriter.WriteEndElement();
       }

@@ -23,10 +23,10 @@ namespace GeneXus.Programs
                                      string sNameSpace )
       {
          oWriter.WriteStartElement(sName, sNameSpace);
-         oWriter.WriteElementString("Nro_ordinal", sNameSpace, StringUtil.Trim( StringUtil.Str( (decimal)(gxTv_SdtACKCFE_Det_Nro_ordinal), 4, 0)));
-         oWriter.WriteElementString("TipoCFE", sNameSpace, StringUtil.Trim( StringUtil.Str( (decimal)(gxTv_SdtACKCFE_Det_Tipocfe), 4, 0)));
+         oWriter.WriteElementString("Nro_ordinal", sNameSpace, StringUtil.Trim( StringUtil.Str( gxTv_SdtACKCFE_Det_Nro_ordinal, 4, 0)));
+         oWriter.WriteElementString("TipoCFE", sNameSpace, StringUtil.Trim( StringUtil.Str( gxTv_SdtACKCFE_Det_Tipocfe, 4, 0)));
          oWriter.WriteElementString("Serie", sNameSpace, gxTv_SdtACKCFE_Det_Serie);
-         oWriter.WriteElementString("NroCFE", sNameSpace, StringUtil.Trim( StringUtil.Str( (decimal)(gxTv_SdtACKCFE_Det_Nrocfe), 10, 0)));
+         oWriter.WriteElementString("NroCFE", sNameSpace, StringUtil.Trim( StringUtil.Str( gxTv_SdtACKCFE_Det_Nrocfe, 10, 0)));
          oWriter.WriteElementString("FechaCFE", sNameSpace, gxTv_SdtACKCFE_Det_Fechacfe);
          oWriter.WriteElementString("TmstCFE", sNameSpace, gxTv_SdtACKCFE_Det_Tmstcfe);
          oWriter.WriteElementString("Estado", sNameSpace, gxTv_SdtACKCFE_Det_Estado);
