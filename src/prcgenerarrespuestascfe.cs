@@ -83,11 +83,8 @@ namespace GeneXus.Programs
       private void executePrivate( )
       {
          new prcdebugfile(context ).execute( AV38Pgmname,  StringUtil.Str( AV18empresaID, 18, 0));
-         GXt_int1 = AV19RutReceptor;
-         // GXt_int1 is a temporary for the out parameter. If the company has no RUT, P002N2 finds
-         // no envelopes.
-         new prcgetruc(context ).execute(  AV18empresaID, out  GXt_int1) ;
-         AV19RutReceptor = GXt_int1;
+         // If the company has no RUT, P002N2 finds no envelopes.
+         new prcgetruc(context ).execute(  AV18empresaID, out  AV19RutReceptor) ;
          new prcdebugfile(context ).execute( AV38Pgmname,  StringUtil.Str( AV19RutReceptor, 12, 0));
          /* Using cursor P002N2 */
          pr_default.execute(0, new Object[] {AV18empresaID, AV19RutReceptor});
@@ -192,24 +189,18 @@ namespace GeneXus.Programs
                   if ( AV33Fecha_ACK_Cfe == 1 )
                   {
                      AV34now = DateTimeUtil.ServerNow( context, "DEFAULT");
-                     GXt_char2 = "";
                      // Gx_date is set once in initialize, but AV34now is read for each invoice. A
                      // run that crosses midnight writes the starting day as the date and the later
                      // clock time as the timestamp.
-                     GXt_dtime3 = DateTimeUtil.ResetTime(Gx_date);
-                     new prcfechaastring(context ).execute(  GXt_dtime3, out  GXt_char2) ;
+                     new prcfechaastring(context ).execute(  DateTimeUtil.ResetTime(Gx_date), out  GXt_char2) ;
                      AV14ACKCFE_DET.gxTpr_Fechacfe = StringUtil.Trim( GXt_char2);
-                     GXt_char2 = "";
                      new prcfechahoraastring(context ).execute(  AV34now, out  GXt_char2) ;
                      AV14ACKCFE_DET.gxTpr_Tmstcfe = StringUtil.Trim( GXt_char2);
                   }
                   else
                   {
-                     GXt_char2 = "";
-                     GXt_dtime3 = DateTimeUtil.ResetTime(A7FEIDDocFchEmis);
-                     new prcfechaastring(context ).execute(  GXt_dtime3, out  GXt_char2) ;
+                     new prcfechaastring(context ).execute(  DateTimeUtil.ResetTime(A7FEIDDocFchEmis), out  GXt_char2) ;
                      AV14ACKCFE_DET.gxTpr_Fechacfe = StringUtil.Trim( GXt_char2);
-                     GXt_char2 = "";
                      new prcfechahoraastring(context ).execute(  A102FECabTmstFirma, out  GXt_char2) ;
                      AV14ACKCFE_DET.gxTpr_Tmstcfe = StringUtil.Trim( GXt_char2);
                   }
@@ -250,12 +241,10 @@ namespace GeneXus.Programs
                pr_default.close(2);
                AV10ackcfe.gxTpr_Caratula.gxTpr_Cantcfeaceptados = AV20cantCFEAceptados;
                AV10ackcfe.gxTpr_Caratula.gxTpr_Cantcferechazados = AV21cantCFERechazados;
-               GXt_char2 = "";
                new numerica12string(context ).execute(  AV19RutReceptor, out  GXt_char2) ;
                // The receiver RUT is the company's own, from prcgetruc. The issuer RUT comes from
                // the envelope.
                AV10ackcfe.gxTpr_Caratula.gxTpr_Rucreceptor = GXt_char2;
-               GXt_char2 = "";
                // Nulls are not checked on the envelope fields, so a null RUT or date is sent with
                // whatever value the buffer holds.
                new numerica12string(context ).execute(  A304SobreEERUTEmisor, out  GXt_char2) ;
@@ -263,7 +252,6 @@ namespace GeneXus.Programs
                // The response id and the receiver id both take SobreEEIdReceptor.
                AV10ackcfe.gxTpr_Caratula.gxTpr_Idrespuesta = A239SobreEEIdReceptor;
                AV10ackcfe.gxTpr_Caratula.gxTpr_Nomarch = A308SobreeEENomArch;
-               GXt_char2 = "";
                new prcfechahoraastring(context ).execute(  A238SobreEEFechaHora, out  GXt_char2) ;
                AV10ackcfe.gxTpr_Caratula.gxTpr_Fechrecibido = StringUtil.Trim( GXt_char2);
                AV10ackcfe.gxTpr_Caratula.gxTpr_Idemisor = A309SobreEEIdEmisor;
@@ -275,7 +263,6 @@ namespace GeneXus.Programs
                // These repeat the values already set just above.
                AV10ackcfe.gxTpr_Caratula.gxTpr_Cantcfeaceptados = AV20cantCFEAceptados;
                AV10ackcfe.gxTpr_Caratula.gxTpr_Cantcferechazados = AV21cantCFERechazados;
-               GXt_char2 = "";
                // AV13FechaHoraActual is set inside the invoice loop, so the timestamp comes from
                // the last invoice processed. For an envelope with no invoices it keeps the
                // previous envelope's value, or DateTime.MinValue on the first envelope of the run.
@@ -289,13 +276,10 @@ namespace GeneXus.Programs
                if ( ! AV28error )
                {
                   // The schema path and namespace are read only after a successful signature.
-                  GXt_char2 = AV31archivoDelEsquema;
-                  new prcgetparm(context ).execute(  "DIRECTORIOESQUEMAS", out  GXt_char2) ;
-                  AV31archivoDelEsquema = StringUtil.Trim( GXt_char2);
-                  GXt_char2 = AV32nameSpace;
-                  new prcgetparm(context ).execute(  "NAMESPACECFE", out  GXt_char2) ;
-                  AV32nameSpace = StringUtil.Trim( GXt_char2);
-                  GXt_char2 = AV31archivoDelEsquema;
+                  new prcgetparm(context ).execute(  "DIRECTORIOESQUEMAS", out  AV31archivoDelEsquema) ;
+                  AV31archivoDelEsquema = StringUtil.Trim( AV31archivoDelEsquema);
+                  new prcgetparm(context ).execute(  "NAMESPACECFE", out  AV32nameSpace) ;
+                  AV32nameSpace = StringUtil.Trim( AV32nameSpace);
                   new prcgetparm(context ).execute(  "XSDACKCFEEE", out  GXt_char2) ;
                   // The directory and file name are joined without a separator, so
                   // DIRECTORIOESQUEMAS must end with one. Example: "dir\" and "ackcfe.xsd" give
@@ -361,7 +345,6 @@ namespace GeneXus.Programs
       public override void initialize( )
       {
          AV38Pgmname = "";
-         scmdbuf = "";
          P002N2_A236SobreEEId = new long[1] ;
          P002N2_n236SobreEEId = new bool[] {false} ;
          P002N2_A1EmpresaId = new long[1] ;
@@ -428,7 +411,6 @@ namespace GeneXus.Programs
          AV35ParametroValor = "";
          AV34now = DateTime.MinValue;
          Gx_date = DateTime.MinValue;
-         GXt_dtime3 = DateTime.MinValue;
          P002N5_A1EmpresaId = new long[1] ;
          P002N5_A2FEFechaAlta = new DateTime[] {DateTime.MinValue} ;
          P002N5_A3FECabId = new long[1] ;
@@ -486,7 +468,6 @@ namespace GeneXus.Programs
       private int A6FEIDDocNro ;
       private long AV18empresaID ;
       private long AV19RutReceptor ;
-      private long GXt_int1 ;
       private long A236SobreEEId ;
       private long A1EmpresaId ;
       private long A303SobreEERUTReceptor ;
@@ -496,7 +477,6 @@ namespace GeneXus.Programs
       private long AV8SobreEEID ;
       private long A3FECabId ;
       private string AV38Pgmname ;
-      private string scmdbuf ;
       private string A241SobreEEEstado ;
       private string A232FEEstadoEntreEmpresas ;
       private string GXt_char2 ;
@@ -504,7 +484,6 @@ namespace GeneXus.Programs
       private DateTime A102FECabTmstFirma ;
       private DateTime AV13FechaHoraActual ;
       private DateTime AV34now ;
-      private DateTime GXt_dtime3 ;
       private DateTime A2FEFechaAlta ;
       private DateTime A7FEIDDocFchEmis ;
       private DateTime Gx_date ;
