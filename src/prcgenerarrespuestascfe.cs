@@ -260,9 +260,6 @@ namespace GeneXus.Programs
                // CantResponden counts only AE and BE invoices. CantEnSobre is the count stored on
                // the envelope, not the number of rows read.
                AV10ackcfe.gxTpr_Caratula.gxTpr_Cantresponden = (short)(AV20cantCFEAceptados+AV21cantCFERechazados);
-               // These repeat the values already set just above.
-               AV10ackcfe.gxTpr_Caratula.gxTpr_Cantcfeaceptados = AV20cantCFEAceptados;
-               AV10ackcfe.gxTpr_Caratula.gxTpr_Cantcferechazados = AV21cantCFERechazados;
                // AV13FechaHoraActual is set inside the invoice loop, so the timestamp comes from
                // the last invoice processed. For an envelope with no invoices it keeps the
                // previous envelope's value, or DateTime.MinValue on the first envelope of the run.
@@ -449,8 +446,6 @@ namespace GeneXus.Programs
                }
             }
          );
-         Gx_date = DateTimeUtil.Today( context);
-         AV38Pgmname = "prcGenerarRespuestasCFE";
          /* GeneXus formulas. */
          Gx_date = DateTimeUtil.Today( context);
          AV38Pgmname = "prcGenerarRespuestasCFE";
